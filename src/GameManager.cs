@@ -863,6 +863,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public static void GoToBadLicense()
 	{
+		GoogleMobileAdsPlugin.HideBannerView();
 		SoundManager.PlayMenuMusic();
 		
 		previousGameState = gameState;
