@@ -47,6 +47,8 @@ public class MenuTests : GameTest
 		Assert.True(Shows("scroll 0, 150"));
 		Do("click BACK");
 		Assert.Equal(GameState.StartMenu, GameManager.gameState);
+		// The menu music that was playing goes on.
+		Assert.Equal(2, output.ToString().Split("music: menu music").Length);
 	}
 	
 	[Fact]
