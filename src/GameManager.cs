@@ -367,39 +367,39 @@ public class GameManager : MonoBehaviour
 		
 		SpaceDGUI.DoWindowTitle(Windows[windowID], "GAME MENU");
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 110, 355, 60), "RESUME"))
+		if (SpaceDGUI.DoButton(new Rect(60, 110, 355, buttonHeight), "RESUME"))
 		{
 			SoundManager.ButtonClick();
 			StartGame();
 			return;
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 165, 355, 60), "NEW GAME"))
+		if (SpaceDGUI.DoButton(new Rect(60, 165, 355, buttonHeight), "NEW GAME"))
 		{
 			SoundManager.ButtonClick();
 			StartNewGame();
 			return;
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 220, 180, 60), "TUTORIAL"))
+		if (SpaceDGUI.DoButton(new Rect(60, 220, 180, buttonHeight), "TUTORIAL"))
 		{
 			SoundManager.ButtonClick();
 			GoToTutorial();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(235, 220, 180, 60), "RECORDS"))
+		if (SpaceDGUI.DoButton(new Rect(235, 220, 180, buttonHeight), "RECORDS"))
 		{
 			SoundManager.ButtonClick();
 			GoToRecordsTable();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 275, 180, 60), "CREDITS"))
+		if (SpaceDGUI.DoButton(new Rect(60, 275, 180, buttonHeight), "CREDITS"))
 		{
 			SoundManager.ButtonClick();
 			GoToCredits();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(235, 275, 180, 60), "EXIT"))
+		if (SpaceDGUI.DoButton(new Rect(235, 275, 180, buttonHeight), "EXIT"))
 		{
 			SoundManager.ButtonClick();
 			// In the editor, EXIT only plays the click, since Application.Quit has no effect
@@ -410,7 +410,7 @@ public class GameManager : MonoBehaviour
 			}
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 330, 355, 60), "UPGRADE"))
+		if (SpaceDGUI.DoButton(new Rect(60, 330, 355, buttonHeight), "UPGRADE"))
 		{
 			SoundManager.ButtonClick();
 			Application.OpenURL("market://details?id=com.Ixtania.TheBattleOfAlmaak");
@@ -447,7 +447,7 @@ public class GameManager : MonoBehaviour
 		
 		SpaceDGUI.DoWindowTitle(Windows[windowID], "START MENU");
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 110, 355, 60), "START GAME"))
+		if (SpaceDGUI.DoButton(new Rect(60, 110, 355, buttonHeight), "START GAME"))
 		{
 			// The first START GAME press only clears firstRun and shows the ready dialog over the
 			// scene that is already loaded. Later presses reload the level, and InitGame then
@@ -466,25 +466,25 @@ public class GameManager : MonoBehaviour
 			return;
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 165, 180, 60), "TUTORIAL"))
+		if (SpaceDGUI.DoButton(new Rect(60, 165, 180, buttonHeight), "TUTORIAL"))
 		{
 			SoundManager.ButtonClick();
 			GoToTutorial();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(235, 165, 180, 60), "RECORDS"))
+		if (SpaceDGUI.DoButton(new Rect(235, 165, 180, buttonHeight), "RECORDS"))
 		{
 			SoundManager.ButtonClick();
 			GoToRecordsTable();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 220, 180, 60), "CREDITS"))
+		if (SpaceDGUI.DoButton(new Rect(60, 220, 180, buttonHeight), "CREDITS"))
 		{
 			SoundManager.ButtonClick();
 			GoToCredits();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(235, 220, 180, 60), "EXIT"))
+		if (SpaceDGUI.DoButton(new Rect(235, 220, 180, buttonHeight), "EXIT"))
 		{
 			SoundManager.ButtonClick();
 			if (!Application.isEditor)
@@ -493,7 +493,7 @@ public class GameManager : MonoBehaviour
 			}
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 275, 355, 60), "UPGRADE"))
+		if (SpaceDGUI.DoButton(new Rect(60, 275, 355, buttonHeight), "UPGRADE"))
 		{
 			SoundManager.ButtonClick();
 			Application.OpenURL("market://details?id=com.Ixtania.TheBattleOfAlmaak");
@@ -524,7 +524,7 @@ public class GameManager : MonoBehaviour
 		
 		SpaceDGUI.DoWindowTitle(Windows[windowID], "You are ready?!");
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 100, 240, 60), "GOOO!!!"))
+		if (SpaceDGUI.DoButton(new Rect(60, 100, 240, buttonHeight), "GOOO!!!"))
 		{
 			SoundManager.ButtonClick();
 			StartGame();
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour
 		// is never saved without a name.
 		userName = GUI.TextField(new Rect(60, 135, 260, 70), userName, 12);
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 205, 260, 60), "OK"))
+		if (SpaceDGUI.DoButton(new Rect(60, 205, 260, buttonHeight), "OK"))
 		{
 			SoundManager.ButtonClick();
 			if (userName != string.Empty)
@@ -623,7 +623,7 @@ public class GameManager : MonoBehaviour
 			heightOffset += 25;
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(60, 415, 260, 60), "BACK"))
+		if (SpaceDGUI.DoButton(new Rect(60, 415, 260, buttonHeight), "BACK"))
 		{
 			SoundManager.ButtonClick();
 			// Anything other than the game menu goes back to the start menu, so this screen always
@@ -686,7 +686,7 @@ public class GameManager : MonoBehaviour
 		SpaceDGUI.DoTextStyle1(new Rect(12, 7, contentSizeRect.width, contentSizeRect.height), credits);
 		GUI.EndScrollView();
 		
-		if (SpaceDGUI.DoButton(new Rect(120, 415, 260, 60), "BACK"))
+		if (SpaceDGUI.DoButton(new Rect(120, 415, 260, buttonHeight), "BACK"))
 		{
 			SoundManager.ButtonClick();
 			if (previousGameState == GameState.GameMenu)
@@ -730,7 +730,7 @@ public class GameManager : MonoBehaviour
 		Rect contentSizeRect = new Rect(0, 0, 640, 2530);
 		// The view height is the window height minus room for the title and the BACK button.
 		// Example: screen height 720 gives a window 580 tall and a view 580 - 255 = 325 tall.
-		Rect viewRect = new Rect(60, 120, 680, Windows[7].rect.height - 195 - 60);
+		Rect viewRect = new Rect(60, 120, 680, Windows[7].rect.height - 195 - buttonHeight);
 		
 		// This is the same top-to-bottom flip as the credits view, using the tutorial window's own
 		// rect. Here the view height follows the screen, so the flipped rect changes with
@@ -843,7 +843,7 @@ public class GameManager : MonoBehaviour
 		
 		GUI.EndScrollView();
 		
-		if (SpaceDGUI.DoButton(new Rect(270, viewRect.y + viewRect.height + 15, 260, 60), "BACK"))
+		if (SpaceDGUI.DoButton(new Rect(270, viewRect.y + viewRect.height + 15, 260, buttonHeight), "BACK"))
 		{
 			SoundManager.ButtonClick();
 			if (previousGameState == GameState.GameMenu)
@@ -886,14 +886,14 @@ public class GameManager : MonoBehaviour
 		
 		SpaceDGUI.DoWindowTitle(Windows[windowID], "Game is not licensed!");
 		
-		if (SpaceDGUI.DoButton(new Rect(100, 110, 240, 60), "BUY NOW"))
+		if (SpaceDGUI.DoButton(new Rect(100, 110, 240, buttonHeight), "BUY NOW"))
 		{
 			SoundManager.ButtonClick();
 			Application.OpenURL("market://details?id=com.Ixtania.TheBattleOfAlmaak");
 			ExitGame();
 		}
 		
-		if (SpaceDGUI.DoButton(new Rect(100, 170, 240, 60), "EXIT"))
+		if (SpaceDGUI.DoButton(new Rect(100, 170, 240, buttonHeight), "EXIT"))
 		{
 			SoundManager.ButtonClick();
 			ExitGame();
