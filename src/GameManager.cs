@@ -669,10 +669,10 @@ public class GameManager : MonoBehaviour
 		// bottom, so the view rect is flipped here before the Contains test. Example: screen
 		// height 720, window y 95, view y 120 and height 280 give a bottom-origin y of 720 - 95 -
 		// 120 - 280 = 225.
-		Rect scrollTmp = new Rect(Windows[5].rect.x + viewRect.x, Screen.height - Windows[5].rect.y - viewRect.y - viewRect.height, viewRect.width, viewRect.height);
+		Rect touchViewRect = new Rect(Windows[5].rect.x + viewRect.x, Screen.height - Windows[5].rect.y - viewRect.y - viewRect.height, viewRect.width, viewRect.height);
 		foreach (Touch touch in Input.touches)
 		{
-			if (scrollTmp.Contains(touch.position) && touch.phase == TouchPhase.Moved)
+			if (touchViewRect.Contains(touch.position) && touch.phase == TouchPhase.Moved)
 			{
 				// Dragging a finger upward gives a positive delta y, which moves the scroll
 				// position down the content. Only the first matching touch is used each frame, so
@@ -735,10 +735,10 @@ public class GameManager : MonoBehaviour
 		// This is the same top-to-bottom flip as the credits view, using the tutorial window's own
 		// rect. Here the view height follows the screen, so the flipped rect changes with
 		// resolution.
-		Rect scrollTmp = new Rect(Windows[7].rect.x + viewRect.x, Screen.height - Windows[7].rect.y - viewRect.y - viewRect.height, viewRect.width, viewRect.height);
+		Rect touchViewRect = new Rect(Windows[7].rect.x + viewRect.x, Screen.height - Windows[7].rect.y - viewRect.y - viewRect.height, viewRect.width, viewRect.height);
 		foreach (Touch touch in Input.touches)
 		{
-			if (scrollTmp.Contains(touch.position) && touch.phase == TouchPhase.Moved)
+			if (touchViewRect.Contains(touch.position) && touch.phase == TouchPhase.Moved)
 			{
 				// The 1.5 factor makes a drag scroll the tall tutorial content faster than the
 				// finger moves. The credits view uses 1.0.
